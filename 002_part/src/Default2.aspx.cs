@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+public partial class Default2 : System.Web.UI.Page
+{
+    /// <summary>
+    /// Created with every request to this page.
+    /// </summary>
+    Using system = new Using();
+
+    /// <summary>
+    /// Does nothing on load; the page's content comes from its markup.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+}
