@@ -1,13 +1,6 @@
-using System;
-using System.Web;
-using System.Web.Security;
-using System.Web.SessionState;
-using System.Web.Routing;
-
-namespace ASP
-{
-    public class global_asax : System.Web.HttpApplication
-    {
+<%@ Application Language="C#" %>
+<%@ Import Namespace="System.Web.Routing" %>
+<script runat="server">
         /// <summary>
         /// Runs once per application start, so the routes are registered a single time and shared
         /// by every request.
@@ -62,5 +55,4 @@ namespace ASP
             // Oturum(Session) kapatıldığında çalışan kod.
             // NOT: Sadece sessionstate modu InProc olduğunda çalışacaktır.
         }
-    }
-}
+</script>
