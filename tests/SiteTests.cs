@@ -77,11 +77,15 @@ public class SiteTests
     [Fact]
     public async Task Yorum_OnaysizKaydedilirFormGizlenir()
     {
-        var cevap = await PostBack("x_haberi_6.html", "ctl00$icerik$TxtYorumAdSoyad", "Can Öz", "ctl00$icerik$TxtYorumicerik", "Güzel haber.", "ctl00$icerik$BtnYorumGonder", "Gönder");
+        var uzunYorum = string.Concat(Enumerable.Repeat("Güzel haber. ", 400));
+        var cevap = await PostBack("x_haberi_6.html", "ctl00$icerik$TxtYorumAdSoyad", "Can Öz", "ctl00$icerik$TxtYorumicerik", uzunYorum, "ctl00$icerik$BtnYorumGonder", "Gönder");
         gonderilenYorum++;
         var html = await cevap.Content.ReadAsStringAsync();
         Assert.Contains("Yorumunuz onaylandıktan görünecektir.", html);
         Assert.DoesNotContain("TxtYorumicerik", html);
+        var haber = await Site.GetStringAsync("x_haberi_6.html");
+        Assert.Contains("<b>Can Öz</b>", haber);
+        Assert.Contains(uzunYorum, haber);
         await AdminCercevesi_OnayBekleyenYorumSayisi();
     }
 

@@ -172,11 +172,12 @@ static List<(string Name, object Value)> Parameters(byte[] d)
             p += 7;
             bool isNull = BitConverter.ToInt64(d, p) == -1;
             var s = new StringBuilder();
-            for (p += 8; !isNull; p += 4)
+            for (p += 8; !isNull; )
             {
                 int len = BitConverter.ToInt32(d, p);
+                p += 4;
                 if (len == 0) break;
-                s.Append(Encoding.Unicode.GetString(d, p + 4, len));
+                s.Append(Encoding.Unicode.GetString(d, p, len));
                 p += len;
             }
             v = isNull ? null : s.ToString();
