@@ -8,9 +8,11 @@ using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
 var collation = new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 };
-bool fresh = !File.Exists(args[1]);
-using (var db = Open())
-    if (fresh) new SqliteCommand(Translate(File.ReadAllText(args[2])), db).ExecuteNonQuery();
+if (!File.Exists(args[1]))
+{
+    using var db = Open();
+    new SqliteCommand(Translate(File.ReadAllText(args[2])), db).ExecuteNonQuery();
+}
 var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
 listener.Start();
 while (true)
