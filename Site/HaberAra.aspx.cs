@@ -67,6 +67,8 @@ public partial class HaberAra : System.Web.UI.Page
         SqlDataAdapter sqp=new SqlDataAdapter(cmd);
         DataTable ds=new DataTable();
         sqp.Fill(ds);
+        cmd.Dispose();
+        con.Close();
         if (ds!=null && ds.Rows.Count>0)
 
         {

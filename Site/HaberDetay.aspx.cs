@@ -12,10 +12,7 @@ public partial class HaberDetay : System.Web.UI.Page
 {
     Using system = new Using();
     string HaberId = "";
-    /// <summary>
-    /// Static, so this value is shared by every request in the application, not held per page.
-    /// </summary>
-    public static string HaberAdi = "";
+    public string HaberAdi = "";
     protected void Page_Load(object sender, EventArgs e)
     {
         // The id from the route is cleaned and passed through sayikontrol before it reaches the
