@@ -6,9 +6,6 @@ using System.Data.SqlClient;
 
 public partial class Home : System.Web.UI.MasterPage
 {
-    /// <summary>
-    /// The Using class is shown by name only, so its behaviour is not described here.
-    /// </summary>
     Using system = new Using();
     protected void Page_Load(object sender, EventArgs e)
     {
